@@ -1,5 +1,5 @@
 using Microsoft.VisualStudio.TestTools.UnitTesting;
-using Microsoft.Practices.Unity;
+using Unity;
 using Unity.AutoRegistration;
 using Resources;
 using System;

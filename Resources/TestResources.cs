@@ -1,0 +1,6 @@
+namespace Resources
+{
+    public class TestResources
+    {
+    }
+}
